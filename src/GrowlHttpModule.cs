@@ -88,13 +88,31 @@ namespace Dralazo.Growler
 
             var cookieDeserializer = new GrowlCookieDeserializer(DeserializerFactory);
 
-            // The constructor pushes in order, so the last cookie read pops first. An unregistered
-            // "type" throws here.
-            var stack = new Stack<Growl>(cookieDeserializer.Deserialize(expiredCookies));
+            // The constructor pushes in order, so the last cookie read pops first. A cookie whose
+            // "type" is missing or unregistered, such as a stale one, is left out, not thrown on.
+            var stack = new Stack<Growl>(cookieDeserializer.Deserialize(expiredCookies.Where(HasDeserializer)));
             // Pusher and lister share one stack. Notices pushed or left unread this request are
             // saved at EndRequest.
             _contextBinder.BindPusher(new GrowlPusherImp(stack));
             _contextBinder.BindLister(new GrowlListerImp(stack));
+        }
+
+        private static bool HasDeserializer(HttpCookie httpCookie)
+        {
+            if (httpCookie["type"] == null)
+            {
+                return false;
+            }
+
+            try
+            {
+                DeserializerFactory.GetDeserializer(httpCookie["type"]);
+                return true;
+            }
+            catch (NoDeserializerFoundException)
+            {
+                return false;
+            }
         }
 
         private static HttpCookie[] GetCookieArray(HttpApplication httpApplication)
