@@ -20,9 +20,9 @@ namespace Dralazo.Growler
         /// Cookies read from a request carry no expiry, so their Expires is default(DateTime) and
         /// counts as unexpired.
         /// </summary>
-        private static bool IsCookieUnexpired(HttpCookie a)
+        private static bool IsCookieUnexpired(HttpCookie cookie)
         {
-            return (a.Expires > DateTime.UtcNow || a.Expires == default(DateTime));
+            return (cookie.Expires > DateTime.UtcNow || cookie.Expires == default(DateTime));
         }
     }
 }
