@@ -22,12 +22,10 @@ namespace Dralazo.Growler
 
             // Each notice gets its own uniquely named cookie. "type" is stored next to the
             // serializer's values so the reading side can pick a deserializer.
-            var httpCookie = new HttpCookie(_growlCookieNameGenerator.GenerateCookieName())
-                             {
-                                 Values = {growlSerializer.Serialize(growl), {"type", growl.TypeName}}
-                             };
-
-            return httpCookie;
+            return new HttpCookie(_growlCookieNameGenerator.GenerateCookieName())
+                   {
+                       Values = {growlSerializer.Serialize(growl), {"type", growl.TypeName}}
+                   };
         }
     }
 }
